@@ -51,8 +51,6 @@ namespace renvofen.micaps3
         }
         private bool readBmpHeader(string filename) {
             try {
-                System.Text.Encoding asciiEncoding
-                = System.Text.Encoding.ASCII;
                 string fileType;
                 int bitType;
                 using (BinaryReader binaryReader =
@@ -60,15 +58,14 @@ namespace renvofen.micaps3
                     // The BMP file header is 14 bytes: the two-byte "BM" signature, then 12 bytes
                     // of file size, reserved fields and pixel offset, so the info header starts
                     // right after.
-                    fileType = asciiEncoding.GetString(
+                    fileType = Encoding.ASCII.GetString(
                     binaryReader.ReadBytes(2));
                     if (fileType != "BM") {
                         binaryReader.Close();
                         return false;
                     }
                     // Not needed
-                    fileType = asciiEncoding.GetString(
-                    binaryReader.ReadBytes(12));
+                    binaryReader.ReadBytes(12);
                     // First Int32 of the info header is its size and is discarded; the next two
                     // are width and height.
                     bitType = binaryReader.ReadInt32();
