@@ -46,8 +46,7 @@ namespace renvofen.micaps3
 		 /// check first 100 bytes in file
         public override string TestFormatByHeader(string header)
         {
-            string retval = "no";
-            return retval;
+            return "no";
         }
         private bool readBmpHeader(string filename) {
             try {
